@@ -139,7 +139,7 @@ public class MenuTests : SceneTest
         Assert.Equal((1f, true, false), (Time.timeScale, pause.UI.active, pause.PauseScreen.active));
 
         pause.PauseAndResume();
-        EngineLoop.Frame(2);
+        EngineLoop.Frame();
         pause.Credits();
         Assert.Equal((1f, true, false), (Time.timeScale, pause.UI.active, pause.PauseScreen.active));
     }

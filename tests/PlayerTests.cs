@@ -55,13 +55,18 @@ public class PlayerTests : SceneTest
     }
 
     [Fact]
-    public void HoldingAWalksLeftFacingLeft()
+    public void HoldingAWalksLeftFacingLeftUntilReleased()
     {
         Input.Press(KeyCode.A);
         EngineLoop.Frame(20);
         Assert.Equal(-70f, body.velocity.x);
         Assert.True(player.transform.position.x < 0);
         Assert.Equal(-6f, player.transform.localScale.x);
+        Assert.NotSame(frames[0], look.sprite);
+        Input.Release(KeyCode.A);
+        EngineLoop.Frame();
+        Assert.Equal((0f, 0f), (body.velocity.x, body.velocity.y));
+        Assert.Same(frames[0], look.sprite);
     }
 
     [Fact]

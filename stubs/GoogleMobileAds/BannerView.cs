@@ -12,13 +12,11 @@ namespace GoogleMobileAds.Api
         public static BannerView last { get; private set; }
 
         public readonly string adUnitId;
-        public readonly AdSize size;
         public readonly AdPosition position;
 
         public BannerView(string adUnitId, AdSize size, AdPosition position)
         {
             this.adUnitId = adUnitId;
-            this.size = size;
             this.position = position;
             last = this;
             Console.WriteLine($"BannerView: created for '{adUnitId}' at {position}");

@@ -5,7 +5,7 @@ namespace UnityEngine
 {
     /// <summary>
     /// World position, scale and the parent and children of a GameObject. A child keeps its own
-    /// world position; nothing here moves a parent that has children.
+    /// world position when its parent moves.
     /// </summary>
     public class Transform : Component
     {
