@@ -18,8 +18,7 @@ public abstract class StageTest : SceneTest
     protected List<GameObject> dialogs;
 
     /// <summary>
-    /// Adds the stage script with the fields its scene sets; objects it uses stand 100 apart on
-    /// the line y = 0, in the order of its combined list.
+    /// Adds the stage script with the fields that every stage's scene sets.
     /// </summary>
     protected dynamic Stage<T>(int dialogCount) where T : MonoBehaviour, new()
     {
@@ -39,6 +38,9 @@ public abstract class StageTest : SceneTest
         return stage;
     }
 
+    /// <summary>
+    /// Objects that the stage uses, 100 apart on the line y = 0 in the order of its combined list.
+    /// </summary>
     protected static List<GameObject> Objects(int first, params string[] tags)
     {
         return tags.Select((tag, i) => Make(tag + " " + (first + i), (first + i) * 100, 0, tag)).ToList();
