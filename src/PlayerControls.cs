@@ -93,10 +93,14 @@ public class PlayerControls : MonoBehaviour
 
     public void MoveRightUp()
     {
-        // Releasing either key stops all motion, including vertical, and shows the idle frame.
-        physics.velocity = new Vector2(0, 0);
-        sr.sprite = walkingAnim[0];
-        isPressed = false;
+        // Releasing the key of the way being walked stops all motion, including vertical, and
+        // shows the idle frame; releasing the other key, while that one is still held, does not.
+        if (LR == 0)
+        {
+            physics.velocity = new Vector2(0, 0);
+            sr.sprite = walkingAnim[0];
+            isPressed = false;
+        }
     }
 
     public void MoveLeftDown()
@@ -109,8 +113,11 @@ public class PlayerControls : MonoBehaviour
 
     public void MoveLeftUp()
     {
-        physics.velocity = new Vector2(0, 0);
-        sr.sprite = walkingAnim[0];
-        isPressed = false;
+        if (LR == 1)
+        {
+            physics.velocity = new Vector2(0, 0);
+            sr.sprite = walkingAnim[0];
+            isPressed = false;
+        }
     }
 }

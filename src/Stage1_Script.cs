@@ -80,7 +80,8 @@ public class Stage1_Script : MonoBehaviour
         {
             for (int i = 0; i < doorsAndLockersAndStairs.Count; i++)
             {
-                // Reaching active collectable 14 or 15 starts dialogue scene 2 or 3.
+                // Reaching active collectable 14 or 15 starts dialogue scene 2 or 3; 15 waits until
+                // scene 2 has played, as the dialogs run in order.
                 if (doorsAndLockersAndStairs[i].tag == "collect" && Vector3.Distance(doorsAndLockersAndStairs[i].transform.position, chr.transform.position) < 30f && doorsAndLockersAndStairs[i].active)
                 {
                     switch (i)
@@ -91,7 +92,7 @@ public class Stage1_Script : MonoBehaviour
                             dialogsControl = true;
                             ShowDialogs(2);
                             break;
-                        case 15:
+                        case 15 when dialogSceneCounter == 3:
                             Time.timeScale = 0;
                             UI.SetActive(false);
                             dialogsControl = true;

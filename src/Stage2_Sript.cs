@@ -61,14 +61,15 @@ public class Stage2_Sript : MonoBehaviour
                 {
                     switch (i)
                     {
-                        // Collectables start at index 5, after the five doors.
+                        // Collectables start at index 5, after the five doors; the second one's
+                        // scene waits until the first one's has played, as the dialogs run in order.
                         case 5:
                             Time.timeScale = 0;
                             UI.SetActive(false);
                             dialogsControl = true;
                             ShowDialogs(2);
                             break;
-                        case 6:
+                        case 6 when dialogSceneCounter == 3:
                             Time.timeScale = 0;
                             UI.SetActive(false);
                             dialogsControl = true;

@@ -106,7 +106,7 @@ public class Stage3_Script : MonoBehaviour
             }
         }
 
-        if (Input.GetMouseButtonDown(0) && dialogsControl)
+        if (Input.GetMouseButtonDown(0) && dialogsControl && !finish)
             ShowDialogs(dialogSceneCounter);
 
         if ((Input.GetKeyDown(KeyCode.Space) && useButton.active))
@@ -204,8 +204,8 @@ public class Stage3_Script : MonoBehaviour
                 };
                 break;
             case 3:
-                // Scene 3 leaves dialogsControl true, so each further click keeps advancing
-                // dialogCounter past 6.
+                // Scene 3 leaves dialogsControl true; once finish is set, Update takes no more
+                // clicks.
                 if (dialogCounter == 6)
                 {
                     // Raising the black background's sorting order covers the scene for the

@@ -13,9 +13,9 @@ public class VolumeControl : MonoBehaviour
     }
     public void VolumeCheck()
     {
-        // The slider value is halved before being saved, and effects play at half of that again; a
-        // slider at 1 gives music 0.5 and effects 0.25.
-        PlayerPrefs.SetFloat("volume", volumeSlider.transform.GetComponent<Slider>().value / 2);
+        // The slider value is saved as the music volume, which every scene restores to the slider,
+        // and effects play at half of it; a slider at 1 gives music 1 and effects 0.5.
+        PlayerPrefs.SetFloat("volume", volumeSlider.transform.GetComponent<Slider>().value);
         GameObject.FindWithTag("MainCamera").GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("volume");
         if (effects != null)
         {

@@ -86,20 +86,20 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void VolumeCheckHalvesForMusicAndAgainForEffects()
+    public void VolumeCheckKeepsTheRestoredVolumeAndHalvesItForEffects()
     {
-        GameObject camera = MainCamera();
-        GameObject slider = Make("Volume");
-        slider.AddComponent<Slider>().value = 1;
+        Menu(out GameObject camera, out GameObject slider, out _);
+        PlayerPrefs.SetFloat("volume", 0.4f);
+        EngineLoop.Frame();
         GameObject effect = Make("Door sound");
         effect.AddComponent<AudioSource>();
         VolumeControl volume = Make("Volume control").AddComponent<VolumeControl>();
         volume.volumeSlider = slider;
         volume.effects = new() { effect };
-        volume.VolumeCheck();
-        Assert.Equal(0.5f, PlayerPrefs.GetFloat("volume"));
-        Assert.Equal(0.5f, camera.GetComponent<AudioSource>().volume);
-        Assert.Equal(0.25f, effect.GetComponent<AudioSource>().volume);
+        EngineLoop.Frame();
+        Assert.Equal(0.4f, PlayerPrefs.GetFloat("volume"));
+        Assert.Equal(0.4f, camera.GetComponent<AudioSource>().volume);
+        Assert.Equal(0.2f, effect.GetComponent<AudioSource>().volume);
     }
 
     [Fact]

@@ -46,6 +46,9 @@ public class Stage1Tests : StageTest
         Click();
         Assert.Equal(-1, Shown);
         AssertPlaying(true);
+        player.transform.position = objects[15].transform.position;
+        EngineLoop.Frame();
+        Assert.Equal(-1, Shown);
 
         player.transform.position = objects[14].transform.position;
         EngineLoop.Frame();

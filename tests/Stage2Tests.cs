@@ -27,6 +27,9 @@ public class Stage2Tests : StageTest
         Assert.Equal((0, 2), (Shown, PlayerPrefs.GetInt("stage")));
         Click(4);
         AssertPlaying(true);
+        player.transform.position = objects[6].transform.position;
+        EngineLoop.Frame();
+        Assert.Equal(-1, Shown);
         Use(objects[2]);
         Assert.Equal(-1, Shown);
         AssertPlaying(true);
