@@ -24,7 +24,7 @@ public class Stage1_Script : MonoBehaviour
     public GameObject UI;
     public List<GameObject> lockers;
     public List<GameObject> doors;
-    private List<GameObject> doorsAndLockersAndStairs;
+    private List<GameObject> objects;
     public List<GameObject> collectOblects;
     public List<GameObject> dialogs;
     public List<GameObject> sounds;
@@ -66,23 +66,23 @@ public class Stage1_Script : MonoBehaviour
         }
         // Order matters: doors first, then lockers, then collectables. Cases 14 to 17 below index
         // into this combined list.
-        doorsAndLockersAndStairs = new List<GameObject>();
+        objects = new List<GameObject>();
         for (int i = 0; i < doors.Count; i++)
         {
-            doorsAndLockersAndStairs.Add(doors[i]);
+            objects.Add(doors[i]);
         }
-        doorsAndLockersAndStairs.AddRange(lockers);
-        doorsAndLockersAndStairs.AddRange(collectOblects);
+        objects.AddRange(lockers);
+        objects.AddRange(collectOblects);
     }
     private void Update()
     {
         if (!dialogsControl)
         {
-            for (int i = 0; i < doorsAndLockersAndStairs.Count; i++)
+            for (int i = 0; i < objects.Count; i++)
             {
                 // Reaching active collectable 14 or 15 starts dialogue scene 2 or 3; 15 waits until
                 // scene 2 has played, as the dialogs run in order.
-                if (doorsAndLockersAndStairs[i].tag == "collect" && Vector3.Distance(doorsAndLockersAndStairs[i].transform.position, chr.transform.position) < 30f && doorsAndLockersAndStairs[i].active)
+                if (objects[i].tag == "collect" && Vector3.Distance(objects[i].transform.position, chr.transform.position) < 30f && objects[i].active)
                 {
                     switch (i)
                     {
@@ -102,10 +102,10 @@ public class Stage1_Script : MonoBehaviour
                 }
                 // The first object within 30 units becomes the target for the use action; the scan
                 // stops there.
-                if (Vector3.Distance(doorsAndLockersAndStairs[i].transform.position, chr.transform.position) < 30f)
+                if (Vector3.Distance(objects[i].transform.position, chr.transform.position) < 30f)
                 {
                     x = i;
-                    if (doorsAndLockersAndStairs[i].active)
+                    if (objects[i].active)
                     {
                         useButton.active = true;
                     }
@@ -157,7 +157,7 @@ public class Stage1_Script : MonoBehaviour
 
     public void UseAction()
     {
-        if (doorsAndLockersAndStairs[x].transform.tag == "locker")
+        if (objects[x].transform.tag == "locker")
         {
             // Hiding darkens the screen and deactivates the player, which the enemy checks before
             // a catch.
@@ -176,7 +176,7 @@ public class Stage1_Script : MonoBehaviour
                 chr.SetActive(true);
             }
         }
-        else if (doorsAndLockersAndStairs[x].transform.tag == "door")
+        else if (objects[x].transform.tag == "door")
         {
             sounds[0].GetComponent<AudioSource>().Play(); 
             // Doors 0 to 3 enter side rooms and freeze the enemy; doors 4 to 7 return to the hall
@@ -233,13 +233,13 @@ public class Stage1_Script : MonoBehaviour
                     break;
             }
         }
-        else if (doorsAndLockersAndStairs[x].transform.tag == "stairs")
+        else if (objects[x].transform.tag == "stairs")
         {
             chr.transform.position = new Vector3(-2844, -1322.785f, 0);
             _first = camFirst[camFirst.Count - 1];
             _end = camEnd[camFirst.Count - 1];
         }
-        else if (doorsAndLockersAndStairs[x].transform.tag == "exit")
+        else if (objects[x].transform.tag == "exit")
         {
             Time.timeScale = 0;
             UI.SetActive(false);
@@ -288,8 +288,8 @@ public class Stage1_Script : MonoBehaviour
                     Time.timeScale = 1f;
                     // Finishing the item's scene removes it and activates the next object in the
                     // list.
-                    doorsAndLockersAndStairs[14].SetActive(false);
-                    doorsAndLockersAndStairs[16].SetActive(true);
+                    objects[14].SetActive(false);
+                    objects[16].SetActive(true);
                 }
                 else
                 {
@@ -305,8 +305,8 @@ public class Stage1_Script : MonoBehaviour
                     dialogsControl = false;
                     UI.SetActive(true);
                     Time.timeScale = 1f;
-                    doorsAndLockersAndStairs[15].SetActive(false);
-                    doorsAndLockersAndStairs[17].SetActive(true);
+                    objects[15].SetActive(false);
+                    objects[17].SetActive(true);
                 }
                 else
                 {
