@@ -28,7 +28,7 @@ public class Stage1_Script : MonoBehaviour
     public List<GameObject> collectOblects;
     public List<GameObject> dialogs;
     public List<GameObject> sounds;
-    private int x;
+    private int target;
     private bool inLocker;
     private bool dialogsControl;
 
@@ -104,7 +104,7 @@ public class Stage1_Script : MonoBehaviour
                 // stops there.
                 if (Vector3.Distance(objects[i].transform.position, chr.transform.position) < 30f)
                 {
-                    x = i;
+                    target = i;
                     if (objects[i].active)
                     {
                         useButton.active = true;
@@ -157,7 +157,7 @@ public class Stage1_Script : MonoBehaviour
 
     public void UseAction()
     {
-        if (objects[x].transform.tag == "locker")
+        if (objects[target].transform.tag == "locker")
         {
             // Hiding darkens the screen and deactivates the player, which the enemy checks before
             // a catch.
@@ -176,35 +176,35 @@ public class Stage1_Script : MonoBehaviour
                 chr.SetActive(true);
             }
         }
-        else if (objects[x].transform.tag == "door")
+        else if (objects[target].transform.tag == "door")
         {
             sounds[0].GetComponent<AudioSource>().Play(); 
             // Doors 0 to 3 enter side rooms and freeze the enemy; doors 4 to 7 return to the hall
             // and release it.
-            switch (x)
+            switch (target)
             {
                 case 0:
-                    chr.transform.position = new Vector3(doorsCoordinatsX[x], doorsCoordinatsY[x], 0);
-                    _first = camFirst[x];
-                    _end = camEnd[x];
+                    chr.transform.position = new Vector3(doorsCoordinatsX[target], doorsCoordinatsY[target], 0);
+                    _first = camFirst[target];
+                    _end = camEnd[target];
                     PlayerPrefs.SetInt("enemy", 1);
                     break;
                 case 1:
-                    chr.transform.position = new Vector3(doorsCoordinatsX[x], doorsCoordinatsY[x], 0);
-                    _first = camFirst[x];
-                    _end = camEnd[x];
+                    chr.transform.position = new Vector3(doorsCoordinatsX[target], doorsCoordinatsY[target], 0);
+                    _first = camFirst[target];
+                    _end = camEnd[target];
                     PlayerPrefs.SetInt("enemy", 1);
                     break;
                 case 2:
-                    chr.transform.position = new Vector3(doorsCoordinatsX[x], doorsCoordinatsY[x], 0);
-                    _first = camFirst[x];
-                    _end = camEnd[x];
+                    chr.transform.position = new Vector3(doorsCoordinatsX[target], doorsCoordinatsY[target], 0);
+                    _first = camFirst[target];
+                    _end = camEnd[target];
                     PlayerPrefs.SetInt("enemy", 1);
                     break;
                 case 3:
-                    chr.transform.position = new Vector3(doorsCoordinatsX[x], doorsCoordinatsY[x], 0);
-                    _first = camFirst[x];
-                    _end = camEnd[x];
+                    chr.transform.position = new Vector3(doorsCoordinatsX[target], doorsCoordinatsY[target], 0);
+                    _first = camFirst[target];
+                    _end = camEnd[target];
                     PlayerPrefs.SetInt("enemy", 1);
                     break;
                 case 4:
@@ -233,13 +233,13 @@ public class Stage1_Script : MonoBehaviour
                     break;
             }
         }
-        else if (objects[x].transform.tag == "stairs")
+        else if (objects[target].transform.tag == "stairs")
         {
             chr.transform.position = new Vector3(-2844, -1322.785f, 0);
             _first = camFirst[camFirst.Count - 1];
             _end = camEnd[camFirst.Count - 1];
         }
-        else if (objects[x].transform.tag == "exit")
+        else if (objects[target].transform.tag == "exit")
         {
             Time.timeScale = 0;
             UI.SetActive(false);

@@ -21,7 +21,7 @@ public class Stage2_Sript : MonoBehaviour
     public List<GameObject> dialogs;
     private int dialogCounter = -1;
     private int dialogSceneCounter = 1;
-    private int x;
+    private int target;
     private List<GameObject> objects;
     private Vector3 camFirstPos;
     private bool dialogsControl;
@@ -79,7 +79,7 @@ public class Stage2_Sript : MonoBehaviour
                 }
                 if (Vector3.Distance(objects[i].transform.position, chr.transform.position) < 30f)
                 {
-                    x = i;
+                    target = i;
                     useButton.active = true;
                     break;
                 }
@@ -108,9 +108,9 @@ public class Stage2_Sript : MonoBehaviour
 
     public void UseAction()
     {
-        if (objects[x].transform.tag == "door")
+        if (objects[target].transform.tag == "door")
         {
-            switch (x)
+            switch (target)
             {
                 case 0:
                     chr.transform.position = new Vector3(-3567, -1296.165f, 0);
@@ -147,13 +147,13 @@ public class Stage2_Sript : MonoBehaviour
                     break;
             }
         }
-        else if (objects[x].transform.tag == "frame")
+        else if (objects[target].transform.tag == "frame")
         {
             chr.transform.position = new Vector3(-2844, -1322.785f, 0);
             _first = -3461.5f;
             _end = -2892f;
         }
-        else if (objects[x].transform.tag == "doll")
+        else if (objects[target].transform.tag == "doll")
         {
             Time.timeScale = 0;
             UI.SetActive(false);

@@ -34,7 +34,7 @@ public class Stage3_Script : MonoBehaviour
 
     float time;
 
-    int x;
+    int target;
 
     private List<GameObject> objects;
 
@@ -80,13 +80,13 @@ public class Stage3_Script : MonoBehaviour
 
         if (!dialogsControl)
         {
-            // The first door within 30 units is remembered in x for UseAction; the button stays
+            // The first door within 30 units is remembered in target for UseAction; the button stays
             // shown only while some door is close.
             for (int i = 0; i < objects.Count; i++)
             {
                 if (Vector3.Distance(objects[i].transform.position, chr.transform.position) < 30f)
                 {
-                    x = i;
+                    target = i;
                     useButton.active = true;
                     break;
                 }
@@ -133,9 +133,9 @@ public class Stage3_Script : MonoBehaviour
 
     public void UseAction()
     {
-        if (objects[x].transform.tag == "door")
+        if (objects[target].transform.tag == "door")
         {
-            switch (x)
+            switch (target)
             {
                 case 0:
                     chr.transform.position = new Vector3(-3447, -1076.765f, 0);
