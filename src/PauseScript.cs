@@ -9,16 +9,16 @@ public class PauseScript : MonoBehaviour
     public GameObject PauseScreen;
     public GameObject mainCam;
     private bool isPause;
-    private bool credistPlaying;
+    private bool creditsPlaying;
 
     public void Update()
     {
             // Removing before adding keeps exactly one handler attached even though this runs
             // every frame.
-            mainCam.GetComponent<UnityEngine.Video.VideoPlayer>().loopPointReached -= LoadScene;
-            mainCam.GetComponent<UnityEngine.Video.VideoPlayer>().loopPointReached += LoadScene;
+            mainCam.GetComponent<UnityEngine.Video.VideoPlayer>().loopPointReached -= CreditsEnded;
+            mainCam.GetComponent<UnityEngine.Video.VideoPlayer>().loopPointReached += CreditsEnded;
     }
-    void LoadScene(UnityEngine.Video.VideoPlayer vp)
+    void CreditsEnded(UnityEngine.Video.VideoPlayer vp)
     {
         PauseAndResume();
     }
