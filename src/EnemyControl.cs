@@ -7,9 +7,8 @@ public class EnemyControl : MonoBehaviour
 {
     private GameObject[] patternDots;
     private bool lastDot;
-    private Vector3 dotsDistance;
+    private Vector3 dotsDirection;
     private int dotsCounter;
-    private Vector3 stopPosition;
     private RaycastHit2D ray;
     private float enemyDistance;
     private bool control = true;
@@ -36,8 +35,6 @@ public class EnemyControl : MonoBehaviour
         // the enemy in place.
         if (PlayerPrefs.GetInt("enemy") == 1)
         {
-            stopPosition = transform.position;
-            transform.position = stopPosition;
             return;
         }
         // A catch happens within 22 units while the player is active, so hiding in a locker
@@ -83,11 +80,11 @@ public class EnemyControl : MonoBehaviour
         if (control)
         {
             // The heading is computed once per marker and then held until arrival.
-            dotsDistance = (patternDots[dotsCounter].transform.position - transform.position).normalized;
+            dotsDirection = (patternDots[dotsCounter].transform.position - transform.position).normalized;
             control = false;
         }
         float distanceOfDots = Vector3.Distance(transform.position, patternDots[dotsCounter].transform.position);
-        transform.position += dotsDistance * Time.deltaTime * 20;
+        transform.position += dotsDirection * Time.deltaTime * 20;
         if (distanceOfDots < .5f)
         {
             // Walks the markers forward to the last, then back to the first, ping-ponging:
