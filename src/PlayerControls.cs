@@ -14,7 +14,6 @@ public class PlayerControls : MonoBehaviour
     private float walkingAnimTime;
     private int LR;
     private bool isPressed;
-    private Vector3 vec;
 
     private void Start()
     {
@@ -85,8 +84,7 @@ public class PlayerControls : MonoBehaviour
     public void MoveRightDown()
     {
         // Vertical velocity is kept so gravity or falling is not cancelled by horizontal input.
-        vec = new Vector2(70, physics.velocity.y);
-        physics.velocity = vec;
+        physics.velocity = new Vector2(70, physics.velocity.y);
         LR = 0;
         isPressed = true;
     }
@@ -105,8 +103,7 @@ public class PlayerControls : MonoBehaviour
 
     public void MoveLeftDown()
     {
-        vec = new Vector2(-70, physics.velocity.y);
-        physics.velocity = vec;
+        physics.velocity = new Vector2(-70, physics.velocity.y);
         LR = 1;
         isPressed = true;
     }
