@@ -109,7 +109,7 @@ public class Stage3_Script : MonoBehaviour
         if (Input.GetMouseButtonDown(0) && dialogsControl && !finish)
             ShowDialogs(dialogSceneCounter);
 
-        if ((Input.GetKeyDown(KeyCode.Space) && useButton.active))
+        if (Input.GetKeyDown(KeyCode.Space) && useButton.active)
             UseAction();
 
     }
@@ -186,7 +186,7 @@ public class Stage3_Script : MonoBehaviour
                 {
                     dialogsControl = true;
                     dialogs[dialogCounter].SetActive(true);
-                };
+                }
                 break;
             case 2:
                 if (dialogCounter == 4)
@@ -201,7 +201,7 @@ public class Stage3_Script : MonoBehaviour
                 {
                     dialogsControl = true;
                     dialogs[dialogCounter].SetActive(true);
-                };
+                }
                 break;
             case 3:
                 // Scene 3 leaves dialogsControl true; once finish is set, Update takes no more
@@ -221,7 +221,7 @@ public class Stage3_Script : MonoBehaviour
                 {
                     dialogsControl = true;
                     dialogs[dialogCounter].SetActive(true);
-                };
+                }
                 break;
         }
     }
